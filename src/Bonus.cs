@@ -1,0 +1,7 @@
+public class Bonus {
+	public string name;
+
+	public Bonus(string name) {
+		this.name = name;
+	}
+}

@@ -1,0 +1,5 @@
+public enum BonusKind {
+	VipBonusRubies,
+	ChainedBonus,
+	RegistrationBonus
+}

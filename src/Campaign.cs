@@ -1,0 +1,5 @@
+public enum Campaign {
+	None,
+	Campaign1,
+	Campaign2
+}

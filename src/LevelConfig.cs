@@ -1,0 +1,4 @@
+public class LevelConfig {
+	public int Index;
+	public string Name;
+}

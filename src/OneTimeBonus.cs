@@ -1,0 +1,7 @@
+public class OneTimeBonus : Bonus {
+	public Reward reward;
+
+	public OneTimeBonus(string name, Reward reward) : base(name) {
+		this.reward = reward;
+	}
+}

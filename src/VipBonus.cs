@@ -1,0 +1,7 @@
+public class VipBonus : Bonus {
+	public Reward reward;
+
+	public VipBonus(string name, Reward reward) : base(name) {
+		this.reward = reward;
+	}
+}

@@ -1,0 +1,4 @@
+public class qfloat {
+	public qfloat() {
+	}
+}

@@ -1,0 +1,23 @@
+// Stand-in for UnityEngine.Debug (the Unity engine is not rebuilt): the log goes to the console,
+// warnings and errors to stderr.
+using System;
+
+namespace UnityEngine {
+	public static class Debug {
+		public static void Log(object message) {
+			Console.WriteLine(message);
+		}
+
+		public static void LogWarning(object message) {
+			Console.Error.WriteLine("Warning: " + message);
+		}
+
+		public static void LogError(object message) {
+			Console.Error.WriteLine("Error: " + message);
+		}
+
+		public static void LogException(Exception exception) {
+			Console.Error.WriteLine("Exception: " + exception);
+		}
+	}
+}
