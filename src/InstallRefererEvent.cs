@@ -132,10 +132,10 @@ public class InstallRefererEvent : GameStat {
 
 	public static void InstallRefererEventStat(InstallRefererEvent installEvent) {
 		// This is skipped when the statistics level is below 2, whatever statisticEnabled says.
-		if (The.setup.levelOfStatistic < 2) {
+		if (StatisticsSetup.levelOfStatistic < 2) {
 			return;
 		}
-		if (The.setup.statisticEnabled) {
+		if (StatisticsSetup.statisticEnabled) {
 			StatisticCollector.Add(installEvent);
 			// It calls Apply rather than Flush, unlike the other stat reporters.
 			StatisticCollector.Apply();

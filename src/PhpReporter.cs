@@ -10,11 +10,11 @@ public class PhpReporter : AbstractStatisticReporter
         var resultXml = gameUpdate.Serialize();
         var request =
             string.Format(
-                "{0}/log.php?s={1}&clientid={2}&partner={3}&game={4}&version={5}", 
-                The.config.logsUrl, 
+                "{0}?s={1}&clientid={2}&partner={3}&game={4}&version={5}", 
+                StatisticsSetup.PhpUrl, 
                 WWW.EscapeURL(resultXml), 
                 WWW.EscapeURL(Auth.GetClientUid()),
-                WWW.EscapeURL(The.partnerSetup.partner.ToString()),
+                WWW.EscapeURL(PartnerSetup.partner.ToString()),
                 WWW.EscapeURL(The.config.bundleID),
                 WWW.EscapeURL(The.config.Version)
             );

@@ -1,0 +1,3 @@
+public static class PartnerSetup {
+	public static PartnerKind partner = PartnerKind.None;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The game's shared objects.
+/// </summary>
+public static class The {
+	public static Config config = new Config();
+}

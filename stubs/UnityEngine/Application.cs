@@ -1,0 +1,16 @@
+// Stand-in for UnityEngine.Application: a player with no window. Quit raises quitting and says so;
+// the process goes on.
+using System;
+
+namespace UnityEngine {
+	public static class Application {
+		public static event Action quitting;
+
+		public static void Quit() {
+			Console.WriteLine("Application.Quit: the player quits");
+			if (quitting != null) {
+				quitting();
+			}
+		}
+	}
+}

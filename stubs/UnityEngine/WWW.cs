@@ -1,0 +1,31 @@
+// Stand-in for UnityEngine.WWW: a real HTTP GET through System.Net.Http, waited for at once. A
+// failed request keeps its error and never throws.
+using System;
+using System.Net.Http;
+
+namespace UnityEngine {
+	public class WWW {
+		private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+
+		public string text;
+		public string error;
+
+		public WWW(string url) {
+			try {
+				using (var response = client.GetAsync(url).GetAwaiter().GetResult()) {
+					text = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+					if (!response.IsSuccessStatusCode) {
+						error = (int)response.StatusCode + " " + response.ReasonPhrase;
+					}
+				}
+			} catch (Exception e) {
+				error = e.Message;
+			}
+			Console.WriteLine("WWW GET " + url + " -> " + (error ?? "OK"));
+		}
+
+		public static string EscapeURL(string value) {
+			return Uri.EscapeDataString(value);
+		}
+	}
+}
