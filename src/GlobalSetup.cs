@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 
 public static class GlobalSetup {
+	public static bool allowFullScreen = true;
+	public static bool allowScreenShots = true;
+
 	/// <summary>
 	/// The campaigns this build offers.
 	/// </summary>

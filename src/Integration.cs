@@ -6,6 +6,11 @@ using UnityEngine;
 /// </summary>
 public class Integration : MonoBehaviour {
 	private static Integration instance;
+	public static bool notifyWhenLivesFull = true;
+
+	public static void NotifyWhenLivesFull(bool notify) {
+		notifyWhenLivesFull = notify;
+	}
 
 	public static new void StartCoroutine(IEnumerator routine) {
 		if (instance == null) {

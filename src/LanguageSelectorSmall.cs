@@ -102,11 +102,11 @@ public class LanguageSelectorSmall : MonoBehaviour {
         int size = list.Count;
         foreach(Transform trans in list) {
             float x = secondButtonSizeX * index;
-            float y = secondButtonSizeY * index;
+            float y = 0;
 
             if(alignFromCenter) {
                 // Shifts the row left by half its width; three buttons 205 apart sit at x -205, 0
-                // and 205. y still steps by secondButtonSizeY per index.
+                // and 205.
                 trans.localPosition = new Vector3(x - ((size - 1) / 2.0f) * secondButtonSizeX, y, 0);
             } else {
                 trans.localPosition = new Vector3(x, y, 0);

@@ -3,4 +3,6 @@
 /// </summary>
 public static class The {
 	public static Config config = new Config();
+	public static GameLogic gameLogic;
+	public static LevelConfig level;
 }

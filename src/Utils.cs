@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Text.RegularExpressions;
+using UnityEngine;
 
 public static class Utils {
 	private static readonly DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
@@ -33,5 +34,21 @@ public static class Utils {
 
 	public static string DecodeEncodedNonAsciiCharacters(string value) {
 		return Regex.Replace(value, @"\\u([0-9a-fA-F]{4})", m => ((char)Convert.ToInt32(m.Groups[1].Value, 16)).ToString());
+	}
+
+	public static bool BackButtonWasPressed() {
+		return Input.GetKeyDown(KeyCode.Escape);
+	}
+
+	public static void OpenURL(string url) {
+		Application.OpenURL(url);
+	}
+
+	public static void ToggleFullscreen() {
+		Screen.fullScreen = !Screen.fullScreen;
+	}
+
+	public static bool IsFullscreen() {
+		return Screen.fullScreen;
 	}
 }

@@ -7,7 +7,7 @@ using System.Linq;
 namespace UnityEngine {
 	public class GameObject : Object {
 		internal static readonly List<GameObject> scene = new List<GameObject>();
-		private readonly List<Component> components = new List<Component>();
+		internal readonly List<Component> components = new List<Component>();
 
 		public bool activeSelf { get; private set; } = true;
 		public Transform transform { get; private set; }

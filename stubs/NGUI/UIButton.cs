@@ -1,0 +1,11 @@
+// Stand-in for NGUI's UIButton: runs its onClick list when clicked.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIButton : MonoBehaviour {
+	public List<EventDelegate> onClick = new List<EventDelegate>();
+
+	void OnClick() {
+		EventDelegate.Execute(onClick);
+	}
+}

@@ -1,0 +1,6 @@
+// Stand-in for NGUI's UIPanel.
+using UnityEngine;
+
+public class UIPanel : MonoBehaviour {
+	public float alpha = 1f;
+}
