@@ -3,14 +3,14 @@
 using System.Globalization;
 
 namespace Boomlagoon.JSON {
-	public enum JsonValueType { String, Number, Object, Array, Boolean, Null }
+	internal enum JsonValueType { String, Number, Object, Array, Boolean, Null }
 
 	public class JsonValue {
-		public JsonValueType Type;
-		public string Str;
-		public JsonObject Obj;
-		public JsonArray Array;
-		public bool Boolean;
+		internal JsonValueType Type;
+		internal string Str;
+		internal JsonObject Obj;
+		internal JsonArray Array;
+		internal bool Boolean;
 
 		public static implicit operator JsonValue(string s) {
 			return s == null ? new JsonValue { Type = JsonValueType.Null } : new JsonValue { Type = JsonValueType.String, Str = s };

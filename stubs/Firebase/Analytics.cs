@@ -9,7 +9,7 @@ namespace Firebase {
 		public const string EventEcommercePurchase = "ecommerce_purchase";
 
 		public static App app;
-		public static bool collectionEnabled;
+		private static bool collectionEnabled;
 		public static readonly List<string> Logged = new List<string>();
 
 		public class Parameter {
