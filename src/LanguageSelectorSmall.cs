@@ -85,10 +85,10 @@ public class LanguageSelectorSmall : MonoBehaviour {
         foreach(Transform trans in list) {
             // The arc spans secondRadialSize degrees, starting at secondRadialStart and measured
             // from +Y toward +X. With 90 and three buttons, the angles are 0, 45 and 90, giving
-            // (0,205), (145,145) and (205,0).
+            // (0,205), (145,145) and (205,0). A single button sits at the start of the arc.
             float cutFromBottom = 180.0f / secondRadialSize;
             float offset = (float)(secondRadialStart * System.Math.PI) / 180.0f;
-            float offsetRadian = (index / (float)(list.Count - 1) * (Mathf.PI / cutFromBottom)) + offset;
+            float offsetRadian = ((list.Count > 1 ? index / (float)(list.Count - 1) : 0) * (Mathf.PI / cutFromBottom)) + offset;
 
             float x = secondButtonSizeX * Mathf.Sin(offsetRadian);
             float y = secondButtonSizeY * Mathf.Cos(offsetRadian);

@@ -180,6 +180,10 @@ public class OptionsMenuTests : IDisposable {
 		menu.alignFromCenter = true;
 		menu.DisableLanguages();
 		Assert.Equal(new double[] { -205, 0, 0, 0, 205, 0 }, second());
+
+		menu = BuildMenu(m => m.secondButtonList = m.secondButtonList.Take(1).ToList());
+		Host.Frame();
+		Assert.Equal(new Vector3(0, 205, 0), menu.musicToggleButton.transform.localPosition);
 	}
 
 	[Fact]

@@ -1,10 +1,11 @@
 // Stand-in for UnityEngine.WWW: a real HTTP GET through System.Net.Http, waited for at once. A
-// failed request keeps its error and never throws.
+// failed request keeps its error and never throws. The response is released at once, so Dispose has
+// nothing left to free.
 using System;
 using System.Net.Http;
 
 namespace UnityEngine {
-	public class WWW {
+	public class WWW : IDisposable {
 		private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
 		public string text;
@@ -22,6 +23,9 @@ namespace UnityEngine {
 				error = e.Message;
 			}
 			Console.WriteLine("WWW GET " + url + " -> " + (error ?? "OK"));
+		}
+
+		public void Dispose() {
 		}
 
 		public static string EscapeURL(string value) {
