@@ -64,18 +64,18 @@ public class LanguageSelectorSmall : MonoBehaviour {
     }
 
     private void AlignSecondButtons() {
-        List<Transform> secondActiveButtnList = new List<Transform>();
+        List<Transform> secondActiveButtonList = new List<Transform>();
 
         foreach(var but in secondButtonList) {
             if(but != null && but.gameObject.activeSelf) {
-                secondActiveButtnList.Add(but);
+                secondActiveButtonList.Add(but);
             }
         }
 
         if(alignHorizontal) {
-            AlignHorizontal(secondActiveButtnList);
+            AlignHorizontal(secondActiveButtonList);
         } else {
-            AlignRadial(secondActiveButtnList);
+            AlignRadial(secondActiveButtonList);
         }
     }
 
@@ -385,9 +385,9 @@ public class LanguageSelectorSmall : MonoBehaviour {
         }
 
         if(optionsPanel != null) {
-            TweenScale tween = TweenScale.Begin(optionsPanel, 0.6f, new Vector3(1, 1, 1));
+            TweenScale tween = TweenScale.Begin(optionsPanel, 0.6f, Vector3.one);
             // Starts from 0.5, the scale HidePanel leaves behind.
-            tween.from = (Vector3.one * 0.5f);
+            tween.from = Vector3.one * 0.5f;
             tween.method = UITweener.Method.BounceIn;
 
             NGUITools.SetActive(optionsPanel.gameObject, true);
@@ -444,11 +444,11 @@ public class LanguageSelectorSmall : MonoBehaviour {
         RealignButtons();
     }
 
-    public void SetPosition(GameObject panel, Vector2 vector2) {
+    public void SetPosition(GameObject panel, Vector2 pixelOffset) {
         // Needs a UIAnchor on this object. It re-anchors the menu to the given panel at a pixel
         // offset.
         var anchor = GetComponent<UIAnchor>();
         anchor.container = panel;
-        anchor.pixelOffset = vector2;
+        anchor.pixelOffset = pixelOffset;
     }
 }
