@@ -44,18 +44,18 @@ public class Challenge {
 	public Challenge() {
 	}
 
-	public Challenge(Campaign campaign, int targetLevel, ChallengeEvent challenge) {
-		id = challenge.id;
+	public Challenge(Campaign campaign, int targetLevel, ChallengeEvent challengeEvent) {
+		id = challengeEvent.id;
 		this.campaign = campaign;
 		this.targetLevel = targetLevel;
-		reward = new Reward(challenge.rewardType, challenge.rewardAmount);
+		reward = new Reward(challengeEvent.rewardType, challengeEvent.rewardAmount);
 
-		activationDate = Utils.FromUnixTime(challenge.startFrom);
+		activationDate = Utils.FromUnixTime(challengeEvent.startFrom);
 		// Example: durationHours 3 gives 10,800,000 ms.
-		long duration = challenge.durationHours > 0 ? (long)TimeSpan.FromHours(challenge.durationHours).TotalMilliseconds : defaultDuration;
+		long duration = challengeEvent.durationHours > 0 ? (long)TimeSpan.FromHours(challengeEvent.durationHours).TotalMilliseconds : defaultDuration;
 		// Expiry counts from the present moment, not from startFrom, and is capped at startTo. So
 		// a 3-hour challenge created one hour before startTo expires after one hour.
-		expirationDate = Utils.FromUnixTime(Math.Min(Utils.UnixTimeMillis() + duration, challenge.startTo));
+		expirationDate = Utils.FromUnixTime(Math.Min(Utils.UnixTimeMillis() + duration, challengeEvent.startTo));
 	}
 
 	public static Challenge Deserialize(string s) {

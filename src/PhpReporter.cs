@@ -7,12 +7,12 @@ public class PhpReporter : AbstractStatisticReporter
     {
         // The whole serialized batch is escaped into the query string, so the URL grows with the
         // batch.
-        var resultXml = gameUpdate.Serialize();
+        var resultJson = gameUpdate.Serialize();
         var request =
             string.Format(
                 "{0}?s={1}&clientid={2}&partner={3}&game={4}&version={5}", 
                 StatisticsSetup.PhpUrl, 
-                WWW.EscapeURL(resultXml), 
+                WWW.EscapeURL(resultJson), 
                 WWW.EscapeURL(Auth.GetClientUid()),
                 WWW.EscapeURL(PartnerSetup.partner.ToString()),
                 WWW.EscapeURL(The.config.bundleID),

@@ -85,7 +85,7 @@ public class PurchaseEventStat: GameStat {
 		string isoCurrencySymbol, string priceInLocalCurrency) {
 			// This initializer sets every purchase field. A missing orderId or price string simply
 			// drops out of the JSON.
-			var itemStat = new PurchaseEventStat {
+			var purchaseStat = new PurchaseEventStat {
 				productId = item,
 				maxLevelIndex = maxLevelIndex,
 				startAmount = startAmount,
@@ -96,7 +96,7 @@ public class PurchaseEventStat: GameStat {
 				isoCurrencySymbol = isoCurrencySymbol,
 				priceInLocalCurrency = priceInLocalCurrency
 			};
-		StatisticCollector.Add (itemStat);
+		StatisticCollector.Add (purchaseStat);
 		StatisticCollector.Flush ();
 	}
 }
