@@ -43,11 +43,10 @@ public class RewardsStatus {
 	/// The enum name goes through the same non-ASCII encoding that DeserializeJson reverses.
 	/// </summary>
 	public JsonObject SerializeJson() {
-		var res = new JsonObject() {
+		return new JsonObject() {
 			{"_t", "RewardsStatus"},
 			{"state", Utils.EncodeNonAsciiCharacters(state.ToString())},
 		};
-		return res;
 	}
 
 	public bool IsReceived() {
